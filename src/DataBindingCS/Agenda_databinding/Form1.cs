@@ -495,7 +495,7 @@ namespace Agenda_databinding
         {
             try
             {
-                ruta = System.Windows.Forms.Application.StartupPath + "\\500empresas.mdb";
+                ruta = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "500empresas.mdb");
                 conn.ConnectionString = "Provider=Microsoft.ACE.OLEDB.16.0;Data Source=" + ruta + ";User Id=admin;Password=;";
                 adaptador = new OleDbDataAdapter("SELECT * FROM AgendaTb ORDER BY Nombre", conn);
                 comando = new OleDbCommandBuilder(adaptador);
@@ -820,17 +820,17 @@ namespace Agenda_databinding
                 transform.Transform(XmlPath, HtmlPath);
                 //Mostrar el informe HTML en el navegador
                 ProcessStartInfo v_navegador = new ProcessStartInfo();
-                v_navegador.FileName = Application.StartupPath + "\\500empresas.html";
+                v_navegador.FileName = System.IO.Path.Combine(Application.StartupPath, "500empresas.html");
                 v_navegador.Verb = "open";
                 v_navegador.WindowStyle = ProcessWindowStyle.Normal;
                 Process.Start(v_navegador);
                 //Crear PDF a partir del archivo html en el directorio del programa
                 var htmlToPdf = new HtmlToPdfConverter();
                 htmlToPdf.Zoom = 1.2f;
-                htmlToPdf.GeneratePdfFromFile(Application.StartupPath + "\\500empresas.html", null, Application.StartupPath + "\\500empresas.pdf");
+                htmlToPdf.GeneratePdfFromFile(System.IO.Path.Combine(Application.StartupPath, "500empresas.html"), null, System.IO.Path.Combine(Application.StartupPath, "500empresas.pdf"));
                 //Abrir el PDF generado
                 ProcessStartInfo v_pdf = new ProcessStartInfo();
-                v_pdf.FileName = Application.StartupPath + "\\500empresas.pdf";
+                v_pdf.FileName = System.IO.Path.Combine(Application.StartupPath, "500empresas.pdf");
                 v_pdf.Verb = "open";
                 v_pdf.WindowStyle = ProcessWindowStyle.Normal;
                 Process.Start(v_pdf);

@@ -1,0 +1,118 @@
+using Xunit;
+
+[assembly: Xunit.v3.Parallelization(Mode = Xunit.Sdk.ParallelMode.None)]
+
+namespace Agenda_databinding.Tests
+{
+	public class Form1Tests
+	{
+		private const string Cargada = "Base de datos cargada en el DataSet\nusando DataBinding: Enlace de datos a controles.";
+		private static readonly string Agenda = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "500empresas.mdb");
+
+		private static Form1 Abrir()
+		{
+			var formulario = new Form1();
+			formulario.Show();
+			return formulario;
+		}
+
+		[Fact]
+		public void AlEmpezarMuestraLaPrimeraEmpresa()
+		{
+			using (Form1 formulario = Abrir())
+			{
+				Assert.Equal("Aceites del Sur S.A.", formulario.txNombre.Text);
+				Assert.Equal("954123456", formulario.txTel1.Text);
+				Assert.Equal("Registro 1 de 12", formulario.lbRegistro.Text);
+				Assert.Equal("BD: " + Agenda, formulario.lbSegunda.Text);
+				Assert.True(formulario.BtInformeXSL.Enabled);
+			}
+		}
+
+		[Fact]
+		public void RecorreLosRegistrosHastaSusExtremos()
+		{
+			using (Form1 formulario = Abrir())
+			{
+				formulario.btRetroceder.PerformClick();
+				Assert.Equal("Registro 1 de 12", formulario.lbRegistro.Text);
+				formulario.btAvanzar.PerformClick();
+				Assert.Equal("Almacenes García", formulario.txNombre.Text);
+				Assert.Equal("", formulario.txTel2.Text);
+				formulario.btUltimo.PerformClick();
+				Assert.Equal("Jardines Alba", formulario.txNombre.Text);
+				formulario.btAvanzar.PerformClick();
+				Assert.Equal("Registro 12 de 12", formulario.lbRegistro.Text);
+				Assert.Equal(Cargada, formulario.lbPrimera.Text);
+				formulario.btRetroceder.PerformClick();
+				Assert.Equal("Hierros del Norte", formulario.txNombre.Text);
+				Assert.Equal("Registro 11 de 12", formulario.lbRegistro.Text);
+				formulario.btPrimero.PerformClick();
+				Assert.Equal("Aceites del Sur S.A.", formulario.txNombre.Text);
+				Assert.Equal("Registro 1 de 12", formulario.lbRegistro.Text);
+			}
+		}
+
+		[Fact]
+		public void BuscaAlInicioDeNombre()
+		{
+			using (Form1 formulario = Abrir())
+			{
+				formulario.txBuscar.Text = "a";
+				formulario.btIr1.PerformClick();
+				Assert.Equal("Registro 1 de 3", formulario.lbRegistro.Text);
+				formulario.btUltimo.PerformClick();
+				Assert.Equal("Autocares Norte", formulario.txNombre.Text);
+			}
+		}
+
+		[Fact]
+		public void BuscaEnCualquierLugarDeNombre()
+		{
+			using (Form1 formulario = Abrir())
+			{
+				formulario.txBuscar.Text = "norte";
+				formulario.btIr2.PerformClick();
+				Assert.Equal("Registro 1 de 4", formulario.lbRegistro.Text);
+				Assert.Equal("Autocares Norte", formulario.txNombre.Text);
+			}
+		}
+
+		[Fact]
+		public void ConLaBusquedaVaciaNoFiltra()
+		{
+			using (Form1 formulario = Abrir())
+			{
+				formulario.btIr1.PerformClick();
+				Assert.Equal("El cuadro de búsqueda está vacío.", formulario.lbPrimera.Text);
+				formulario.btIr2.PerformClick();
+				Assert.Equal("El cuadro de búsqueda está vacío.", formulario.lbPrimera.Text);
+				Assert.Equal("Registro 1 de 12", formulario.lbRegistro.Text);
+			}
+		}
+
+		[Fact]
+		public void QuitaLosFiltrosDeBusqueda()
+		{
+			using (Form1 formulario = Abrir())
+			{
+				formulario.BtTodos.PerformClick();
+				Assert.Equal("No hay filtros de búsqueda aplicados.\nSe están mostrando todos los registros", formulario.lbPrimera.Text);
+				formulario.txBuscar.Text = "norte";
+				formulario.btIr2.PerformClick();
+				formulario.BtTodos.PerformClick();
+				Assert.Equal("Registro 1 de 12", formulario.lbRegistro.Text);
+				Assert.Equal("Aceites del Sur S.A.", formulario.txNombre.Text);
+				Assert.Equal("", formulario.txBuscar.Text);
+			}
+		}
+
+		[Fact]
+		public void SalirCierraElFormulario()
+		{
+			Form1 formulario = Abrir();
+			formulario.btSalir.PerformClick();
+			Assert.True(formulario.IsDisposed);
+		}
+	}
+}

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using Xunit;
 
 [assembly: Xunit.v3.Parallelization(Mode = Xunit.Sdk.ParallelMode.None)]
@@ -113,6 +114,34 @@ namespace Agenda_databinding.Tests
 			Form1 formulario = Abrir();
 			formulario.btSalir.PerformClick();
 			Assert.True(formulario.IsDisposed);
+		}
+
+		[Fact(Timeout = 60000)]
+		public async Task ElInformeDejaXmlHtmlYPdf()
+		{
+			string[] archivos = { "500empresas.xml", "500empresas.html", "500empresas.pdf" };
+			string todo = null, filtrado = null;
+			await Task.Run(() =>
+			{
+				using (Form1 formulario = Abrir())
+				{
+					formulario.BtInformeXSL.PerformClick();
+					todo = System.IO.File.ReadAllText("500empresas.html");
+					foreach (string archivo in archivos)
+					{
+						System.IO.File.Delete(archivo);
+					}
+					formulario.txBuscar.Text = "norte";
+					formulario.btIr2.PerformClick();
+					formulario.BtInformeXSL.PerformClick();
+					filtrado = System.IO.File.ReadAllText("500empresas.html");
+				}
+			});
+			Assert.All(archivos, archivo => Assert.True(System.IO.File.Exists(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, archivo)), archivo));
+			Assert.Contains("Aceites del Sur S.A.", todo);
+			Assert.Contains("Jardines Alba", todo);
+			Assert.Equal(4, filtrado.Split(new[] { "Norte" }, System.StringSplitOptions.None).Length - 1);
+			Assert.DoesNotContain("Aceites del Sur S.A.", filtrado);
 		}
 	}
 }

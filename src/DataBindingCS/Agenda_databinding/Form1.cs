@@ -823,7 +823,7 @@ namespace Agenda_databinding
                 v_navegador.FileName = System.IO.Path.Combine(Application.StartupPath, "500empresas.html");
                 v_navegador.Verb = "open";
                 v_navegador.WindowStyle = ProcessWindowStyle.Normal;
-                Process.Start(v_navegador);
+                Process.Start(System.Environment.OSVersion.Platform == System.PlatformID.Unix ? new ProcessStartInfo("xdg-open", "\"" + v_navegador.FileName + "\"") : v_navegador);
                 //Crear PDF a partir del archivo html en el directorio del programa
                 var htmlToPdf = new HtmlToPdfConverter();
                 htmlToPdf.Zoom = 1.2f;
@@ -833,7 +833,7 @@ namespace Agenda_databinding
                 v_pdf.FileName = System.IO.Path.Combine(Application.StartupPath, "500empresas.pdf");
                 v_pdf.Verb = "open";
                 v_pdf.WindowStyle = ProcessWindowStyle.Normal;
-                Process.Start(v_pdf);
+                Process.Start(System.Environment.OSVersion.Platform == System.PlatformID.Unix ? new ProcessStartInfo("xdg-open", "\"" + v_pdf.FileName + "\"") : v_pdf);
             }
             catch(Exception ex)
             {

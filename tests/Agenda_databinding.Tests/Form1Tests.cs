@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -142,6 +143,50 @@ namespace Agenda_databinding.Tests
 			Assert.Contains("Jardines Alba", todo);
 			Assert.Equal(4, filtrado.Split(new[] { "Norte" }, System.StringSplitOptions.None).Length - 1);
 			Assert.DoesNotContain("Aceites del Sur S.A.", filtrado);
+		}
+
+		[Fact(Timeout = 60000)]
+		public async Task SinLaAgendaCargarDatosAbreOtra()
+		{
+			string aparte = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "agenda-aparte.mdb");
+			System.IO.File.Move(Agenda, aparte);
+			try
+			{
+				await Task.Run(() =>
+				{
+					using (Form1 formulario = Abrir())
+					{
+						foreach (System.Windows.Forms.Button boton in new[] { formulario.btAvanzar, formulario.btIr1, formulario.btIr2 })
+						{
+							formulario.txBuscar.Text = "a";
+							boton.PerformClick();
+							Assert.Equal("Primero has de cargar la base de datos", formulario.lbPrimera.Text);
+						}
+						Assert.False(formulario.BtInformeXSL.Enabled);
+
+						var reloj = new System.Windows.Forms.Timer { Interval = 500 };
+						reloj.Tick += (origen, evento) =>
+						{
+							reloj.Stop();
+							System.Windows.Forms.Form dialogo = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last();
+							dialogo.ActiveControl.Text = aparte;
+							((System.Windows.Forms.IButtonControl)dialogo.AcceptButton).PerformClick();
+						};
+						reloj.Start();
+						formulario.BtCargar.PerformClick();
+						Assert.Equal("BD: " + aparte, formulario.lbSegunda.Text);
+						Assert.Equal("Registro 1 de 12", formulario.lbRegistro.Text);
+						Assert.True(formulario.BtInformeXSL.Enabled);
+
+						formulario.BtCargar.PerformClick();
+						Assert.Equal("La base de datos ya está cargada en el DataSet", formulario.lbPrimera.Text);
+					}
+				});
+			}
+			finally
+			{
+				System.IO.File.Move(aparte, Agenda);
+			}
 		}
 	}
 }

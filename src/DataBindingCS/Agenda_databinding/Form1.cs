@@ -500,9 +500,6 @@ namespace Agenda_databinding
                 adaptador = new OleDbDataAdapter("SELECT * FROM AgendaTb ORDER BY Nombre", conn);
                 comando = new OleDbCommandBuilder(adaptador);
                 datos = new DataSet();
-                abierto = true;
-                buscando = false;
-                BtInformeXSL.Enabled = true;
                 conn.Open();
                 adaptador.Fill(datos, "AgendaTb");
                 conn.Close();
@@ -522,6 +519,9 @@ namespace Agenda_databinding
                 enlaceBase = this.BindingContext[datos, "AgendaTb"];
                 lbSegunda.Text = "BD: " + ruta;
                 VerCuenta();
+                abierto = true;
+                buscando = false;
+                BtInformeXSL.Enabled = true;
             }
             catch (System.Exception ex)
             {
@@ -668,7 +668,7 @@ namespace Agenda_databinding
             {
                 lbPrimera.Text = "Primero has de cargar la base de datos";
             }
-            if (txBuscar.Text != "")
+            else if (txBuscar.Text != "")
             {
                 lbPrimera.Text = "Base de datos cargada en el DataSet" +
                     "\nusando DataBinding: Enlace de datos a controles.";
@@ -711,8 +711,7 @@ namespace Agenda_databinding
 		{
 			if (abierto == false) {
 				lbPrimera.Text = "Primero has de cargar la base de datos";
-			}
-			if ((txBuscar.Text != "")) {
+			} else if ((txBuscar.Text != "")) {
 				lbPrimera.Text = "Base de datos cargada en el DataSet" + "\nusando DataBinding: Enlace de datos a controles.";
 				//
 				//Elimina los enlaces y enlaza de nuevo

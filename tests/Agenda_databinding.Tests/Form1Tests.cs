@@ -8,7 +8,6 @@ namespace Agenda_databinding.Tests
 {
 	public class Form1Tests
 	{
-		private const string Cargada = "Base de datos cargada en el DataSet\nusando DataBinding: Enlace de datos a controles.";
 		private static readonly string Agenda = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "500empresas.mdb");
 
 		private static Form1 Abrir()
@@ -45,7 +44,7 @@ namespace Agenda_databinding.Tests
 				Assert.Equal("Jardines Alba", formulario.txNombre.Text);
 				formulario.btAvanzar.PerformClick();
 				Assert.Equal("Registro 12 de 12", formulario.lbRegistro.Text);
-				Assert.Equal(Cargada, formulario.lbPrimera.Text);
+				Assert.Equal("Base de datos cargada en el DataSet\nusando DataBinding: Enlace de datos a controles.", formulario.lbPrimera.Text);
 				formulario.btRetroceder.PerformClick();
 				Assert.Equal("Hierros del Norte", formulario.txNombre.Text);
 				Assert.Equal("Registro 11 de 12", formulario.lbRegistro.Text);
@@ -137,7 +136,7 @@ namespace Agenda_databinding.Tests
 					formulario.BtInformeXSL.PerformClick();
 					filtrado = System.IO.File.ReadAllText("500empresas.html");
 				}
-			});
+			}, TestContext.Current.CancellationToken);
 			Assert.All(archivos, archivo => Assert.True(System.IO.File.Exists(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, archivo)), archivo));
 			Assert.Contains("Aceites del Sur S.A.", todo);
 			Assert.Contains("Jardines Alba", todo);
@@ -181,7 +180,7 @@ namespace Agenda_databinding.Tests
 						formulario.BtCargar.PerformClick();
 						Assert.Equal("La base de datos ya está cargada en el DataSet", formulario.lbPrimera.Text);
 					}
-				});
+				}, TestContext.Current.CancellationToken);
 			}
 			finally
 			{
